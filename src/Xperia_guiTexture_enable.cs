@@ -1,0 +1,18 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+[System.Serializable]
+public class Xperia_guiTexture_enable : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Stuff.XperiaKeyPad)
+            this.guiTexture.enabled = false;
+        else if (!Stuff.XperiaKeyPad)
+            this.guiTexture.enabled = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+[System.Serializable]
+public class Xperia_keyboardchecktest : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Stuff.XperiaKeyPad)
+            (this.guiText).text = "Keyboard Active";
+        else if (!Stuff.XperiaKeyPad)
+            (this.guiText).text = "Get rid of Ammo!";
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}

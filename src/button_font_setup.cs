@@ -1,0 +1,17 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+[System.Serializable]
+public class button_font_setup : MonoBehaviour
+{
+    public Font thefont;
+
+    public virtual void OnGUI()
+    {
+        GUI.skin.font = thefont;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

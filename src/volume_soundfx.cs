@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class volume_soundfx : MonoBehaviour
+{
+    public virtual void Awake()
+    {
+        this.audio.volume = Stuff.volume_fx / 100;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
