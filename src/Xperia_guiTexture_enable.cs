@@ -16,3 +16,20 @@ public class Xperia_guiTexture_enable : MonoBehaviour
     {
     }
 }
+
+[System.Serializable]
+public class Xperia_keyboardchecktest : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Stuff.XperiaKeyPad)
+            (this.guiText).text = "Keyboard Active";
+        else if (!Stuff.XperiaKeyPad)
+            (this.guiText).text = "Get rid of Ammo!";
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}
