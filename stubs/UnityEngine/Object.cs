@@ -65,8 +65,6 @@ namespace UnityEngine
 			return attach((Component)Activator.CreateInstance(type));
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
 		internal Component attach(Component c)
 		{
 			c.gameObject = this;
