@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		public static List<GameObject> scene = new List<GameObject>();
 		public static TextWriter output = Console.Out;
-		internal static List<Object> pending_destroy = new List<Object>();
+		internal static List<GameObject> pending_destroy = new List<GameObject>();
 		internal static string pending_level;
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static int frame_count;
@@ -70,7 +70,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in live_behaviours())
 				if (b && b.enabled) b.message("OnGUI");
 			Input.end_frame();
-			foreach (Object o in pending_destroy.ToArray()) destroy_now(o);
+			foreach (GameObject g in pending_destroy.ToArray()) destroy_now(g);
 			pending_destroy.Clear();
 			if (pending_level != null) load_now();
 		}
@@ -127,18 +127,9 @@ namespace UnityEngine
 			Application.loadedLevelName = level;
 		}
 
-		static void destroy_now(Object o)
+		static void destroy_now(GameObject g)
 		{
-			if (o.destroyed) return;
-			GameObject g = o as GameObject;
-			if (g == null)
-			{
-				Component c = (Component)o;
-				if (c is Behaviour b && b.enabled) c.message("OnDisable");
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				return;
-			}
+			if (g.destroyed) return;
 			foreach (Transform child in g.transform.children.ToArray()) destroy_now(child.gameObject);
 			g.transform.parent = null;
 			foreach (Component c in g.components)

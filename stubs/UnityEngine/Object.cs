@@ -31,7 +31,7 @@ namespace UnityEngine
 			return copy.GetComponent(original.GetType());
 		}
 
-		public static void Destroy(Object obj)
+		public static void Destroy(GameObject obj)
 		{
 			if (obj) Engine.pending_destroy.Add(obj);
 		}
@@ -116,11 +116,11 @@ namespace UnityEngine
 
 		internal virtual Component copy() { return (Component)MemberwiseClone(); }
 
-		// Calls the named message method when this component has one; false when it has none.
-		internal bool message(string method, params object[] args)
+		// Calls the named message method when this component has one.
+		internal void message(string method, params object[] args)
 		{
 			MethodInfo m = GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			if (m == null) return false;
+			if (m == null) return;
 			ParameterInfo[] ps = m.GetParameters();
 			object[] values = new object[ps.Length];
 			for (int i = 0; i < ps.Length && i < args.Length; i++)
@@ -135,7 +135,6 @@ namespace UnityEngine
 				// As the engine does, an exception in one script is logged and the frame goes on.
 				Engine.write("Exception in " + GetType().Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
 			}
-			return true;
 		}
 	}
 
