@@ -41,9 +41,10 @@ public static class Host
 			case "new":
 			case "prefab":
 				string[] path = w[1].Split('/');
-				GameObject g = w[0] == "new" ? new GameObject(path[path.Length - 1]) : prefabs[w[1]] = Engine.prefab(w[1]);
+				GameObject g = w[0] == "new" ? Engine.prefab(path[path.Length - 1]) : prefabs[w[1]] = Engine.prefab(w[1]);
 				if (path.Length > 1) g.transform.parent = find(path[0]).transform;
 				foreach (string type in w.Skip(2)) g.AddComponent(find_type(type));
+				if (w[0] == "new") Engine.place(g);
 				break;
 			case "set":
 				assign(w[1], line.Substring(line.IndexOf(w[1], 4) + w[1].Length).Trim());
@@ -55,7 +56,7 @@ public static class Host
 			case "hold": Input.hold(rest); break;
 			case "release": Input.release(rest); break;
 			case "touch":
-				Input.touch(float.Parse(w[1], inv), float.Parse(w[2], inv), w.Length > 3 ? Enum.Parse<TouchPhase>(w[3]) : TouchPhase.Began);
+				Input.touch(float.Parse(w[1], inv), float.Parse(w[2], inv), w.Length > 3 ? Enum.Parse<TouchPhase>(w[3]) : TouchPhase.Began, w.Length > 4 ? int.Parse(w[4]) : 0);
 				break;
 			case "click": GUI.mouse_click(float.Parse(w[1], inv), float.Parse(w[2], inv)); break;
 			case "send":
@@ -72,6 +73,7 @@ public static class Host
 				break;
 			case "show":
 				Engine.write("level: " + Application.loadedLevelName);
+				if (GUI.skin.font) Engine.write("  font " + GUI.skin.font.name);
 				foreach (GUIElement e in GUI.drawn) Engine.write("  " + e);
 				foreach (GameObject o in Engine.scene)
 					Engine.write("  " + o.name + " " + o.transform.position + (o.guiText ? " text \"" + o.guiText.text + "\"" : ""));

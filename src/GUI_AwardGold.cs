@@ -15,6 +15,7 @@ public class GUI_AwardGold : MonoBehaviour
     public virtual void Awake()
     {
         TapjoyAndroid.init("YOUR_TAPJOY_APP_ID", "YOUR_TAPJOY_SECRET_KEY", true);
+        Stuff.gold_deposited = 0;
         Stuff.network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
     }
 

@@ -22,22 +22,22 @@ public class customize_box : MonoBehaviour {
 			// Both buttons only act while Stuff.current_customize is null, so a click during a
 			// drag is ignored.
 			if (GUI.Button(new Rect(Screen.width/2.75f,Screen.height/4.5f,Screen.width/8,Screen.height/10),"SAVE") && Stuff.current_customize == null) {
-				// Stores world positions under the custom_*_x and custom_*_y keys that
-				// customize_load reads back.
-				PlayerPrefs.SetFloat("custom_jump_x",jump.position.x);
-				PlayerPrefs.SetFloat("custom_fire_x",fire.position.x);
-				PlayerPrefs.SetFloat("custom_left_x",left.position.x);
-				PlayerPrefs.SetFloat("custom_right_x",right.position.x);
-				PlayerPrefs.SetFloat("custom_pause_x",pause.position.x);
-				PlayerPrefs.SetFloat("custom_select_x",select.position.x);
-				PlayerPrefs.SetFloat("custom_zoom_x",zoom.position.x);
-				PlayerPrefs.SetFloat("custom_jump_y",jump.position.y);
-				PlayerPrefs.SetFloat("custom_fire_y",fire.position.y);
-				PlayerPrefs.SetFloat("custom_left_y",left.position.y);
-				PlayerPrefs.SetFloat("custom_right_y",right.position.y);
-				PlayerPrefs.SetFloat("custom_pause_y",pause.position.y);
-				PlayerPrefs.SetFloat("custom_select_y",select.position.y);
-				PlayerPrefs.SetFloat("custom_zoom_y",zoom.position.y);
+				// Stores where the main camera shows each cube, in screen fractions, under the
+				// custom_*_x and custom_*_y keys that customize_load reads back.
+				PlayerPrefs.SetFloat("custom_jump_x",Camera.main.WorldToViewportPoint(jump.position).x);
+				PlayerPrefs.SetFloat("custom_fire_x",Camera.main.WorldToViewportPoint(fire.position).x);
+				PlayerPrefs.SetFloat("custom_left_x",Camera.main.WorldToViewportPoint(left.position).x);
+				PlayerPrefs.SetFloat("custom_right_x",Camera.main.WorldToViewportPoint(right.position).x);
+				PlayerPrefs.SetFloat("custom_pause_x",Camera.main.WorldToViewportPoint(pause.position).x);
+				PlayerPrefs.SetFloat("custom_select_x",Camera.main.WorldToViewportPoint(select.position).x);
+				PlayerPrefs.SetFloat("custom_zoom_x",Camera.main.WorldToViewportPoint(zoom.position).x);
+				PlayerPrefs.SetFloat("custom_jump_y",Camera.main.WorldToViewportPoint(jump.position).y);
+				PlayerPrefs.SetFloat("custom_fire_y",Camera.main.WorldToViewportPoint(fire.position).y);
+				PlayerPrefs.SetFloat("custom_left_y",Camera.main.WorldToViewportPoint(left.position).y);
+				PlayerPrefs.SetFloat("custom_right_y",Camera.main.WorldToViewportPoint(right.position).y);
+				PlayerPrefs.SetFloat("custom_pause_y",Camera.main.WorldToViewportPoint(pause.position).y);
+				PlayerPrefs.SetFloat("custom_select_y",Camera.main.WorldToViewportPoint(select.position).y);
+				PlayerPrefs.SetFloat("custom_zoom_y",Camera.main.WorldToViewportPoint(zoom.position).y);
 				// Loading Options right after the writes leaves the scene before another OnGUI
 				// pass can repeat the save.
 				Application.LoadLevel("Options");

@@ -100,10 +100,17 @@ frame 5
 
 	protected static void jump()
 	{
-		Input.touch(616, 67, TouchPhase.Began);
+		Input.touch(616, 67, TouchPhase.Began, 1);
 		Engine.frame();
-		Input.touch(616, 67, TouchPhase.Ended);
+		Input.touch(616, 67, TouchPhase.Ended, 1);
 	}
+
+	// A level-stats screen with its two texts and the award button.
+	protected const string stats_scene = "new Text_EnemyAccuracy GUIText\nnew Text_GoldAwarded GUIText\nnew stats AudioSource GUI_AwardGold tapjoy_award_listener\nframe\n";
+
+	// The Customize screen: a camera that shows 2.4 world units above and below its centre, the box and the cubes.
+	protected static readonly string customize_scene = "new cam Camera\nset cam.tag MainCamera\nset cam.Camera.orthographicSize 2.4\nnew box customize_box\n" +
+		string.Concat(new[] { "jump", "fire", "left", "right", "pause", "select", "zoom" }.Select(c => "new Cube_" + c + " BoxCollider customize_drag\nset box.customize_box." + c + " Cube_" + c + "\n"));
 
 	// A local stand-in for the update host, reached through http_proxy; closed when not serving.
 	protected static class UpdateServer

@@ -111,16 +111,22 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void award_gold_sends_the_coins_and_reports_them_awarded()
+	public void award_gold_sends_each_levels_coins_and_reports_them_awarded()
 	{
 		Stuff.level_awarded_gold = 120;
-		run("new Text_EnemyAccuracy GUIText\nnew Text_GoldAwarded GUIText\nnew stats AudioSource GUI_AwardGold tapjoy_award_listener\nframe");
-		Assert.Equal("120 Gold Coins", text("Text_GoldAwarded"));
+		run(stats_scene);
 		click("Award Gold Coins");
-		Assert.Contains("Tapjoy: award 120 points", output.ToString());
+		Assert.Equal("Sending to server...", text("Text_EnemyAccuracy"));
 		Engine.frame();
 		Assert.Equal("Gold Coins Awarded!", text("Text_EnemyAccuracy"));
 		Assert.False(get<GUI_AwardGold>("stats").enabled);
+		Stuff.level_awarded_gold = 90;
+		run("load LevelStats\n" + stats_scene);
+		Assert.Equal("90 Gold Coins", text("Text_GoldAwarded"));
+		click("Award Gold Coins");
+		Engine.frame();
+		Assert.Contains("Tapjoy: award 90 points", output.ToString());
+		Assert.Equal("Gold Coins Awarded!", text("Text_EnemyAccuracy"));
 	}
 
 	[Fact]
@@ -164,23 +170,20 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void customize_screen_resets_saves_and_the_level_controls_follow()
+	public void customize_screen_drags_resets_saves_and_the_level_controls_follow()
 	{
 		run("new options customize_button\nframe");
 		click("Customize Controls");
 		Assert.Equal("Customize", Application.loadedLevelName);
-		string[] cubes = { "jump", "fire", "left", "right", "pause", "select", "zoom" };
-		foreach (string c in cubes) run("new Cube_" + c + "\n");
-		run("new box customize_box\n" + string.Concat(cubes.Select(c => "set box.customize_box." + c + " Cube_" + c + "\n")) + "set Cube_jump.Transform.position 0.5,0.6,0\nframe");
+		run(customize_scene + "set Cube_jump.Transform.position 0.5,0.6,0\nframe");
 		click("RESET");
 		Assert.Equal(new Vector3(1.53f, -1.8f, 0), GameObject.Find("Cube_jump").transform.position);
-		run("set Cube_jump.Transform.position 0.6,0.3,0");
+		run("touch 553 60\nframe\ntouch 480 144 Moved\nframe\ntouch 480 144 Ended\nframe");
 		click("SAVE");
 		Assert.Equal(14, PlayerPrefs.prefs.Count);
 		Assert.Equal("Options", Application.loadedLevelName);
 		run("new load customize_load\nframe\nnew jumpButton GUITexture customize_position_jump");
-		Assert.Equal(new Vector3(0.6f, 0.3f, 0), GameObject.Find("jumpButton").transform.position);
-		Assert.Equal(new Rect(-55, -55, 110, 110), get<GUITexture>("jumpButton").pixelInset);
+		Assert.True(get<GUITexture>("jumpButton").HitTest(new Vector3(480, 144, 0)));
 	}
 
 	[Fact]
@@ -227,15 +230,16 @@ frame 30");
 		Assert.Equal("default", get<Animation>("arrow").playing);
 	}
 
-	const string turret_scene = "new KillerBean\nset KillerBean.Transform.position 5,0,0\nprefab flash\nprefab bullet Rigidbody\nprefab boom\n" +
-		"new turret AudioSource turret_gun turret_health\nnew turret/shoot_from\nset turret.turret_gun.muzzleflash flash\nset turret.turret_gun.bulletPrefab bullet\nset turret.turret_health.blowup_Prefab boom\n";
+	const string turret_scene = "new KillerBean\nset KillerBean.Transform.position -5,0,0\nprefab flash\nprefab bullet Rigidbody\nprefab boom\n" +
+		"new turret AudioSource turret_gun turret_health\nset turret.Transform.eulerAngles 0,90,0\nnew turret/shoot_from\nset shoot_from.Transform.position 1,0,0\nset turret.turret_gun.muzzleflash flash\nset turret.turret_gun.bulletPrefab bullet\nset turret.turret_health.blowup_Prefab boom\n";
 
 	[Fact]
 	public void turret_aims_fires_and_blows_up()
 	{
 		run(turret_scene + "frame 45");
-		Assert.True(GameObject.Find("turret").transform.forward.x > 0.99f);
+		Assert.True(GameObject.Find("turret").transform.forward.x < -0.95f);
 		Assert.Equal(2, Engine.scene.Count(g => g.name == "bullet(Clone)"));
+		Assert.True(Engine.scene.Last(g => g.name == "flash(Clone)").transform.position.x < -0.9f);
 		Assert.Equal(2, get<AudioSource>("turret").played.Count);
 		Stuff.level_kills = 0;
 		run("set turret.turret_health.AI_health 4\nsend turret apply_damage 4\nframe");
@@ -318,7 +322,7 @@ frame 30");
 	public void sound_volume_follows_the_setting()
 	{
 		Stuff.volume_fx = 35;
-		run("new music AudioSource volume_soundfx");
+		run("new music volume_soundfx AudioSource");
 		Assert.Equal(0.35f, get<AudioSource>("music").volume, 5);
 	}
 

@@ -74,16 +74,19 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void award_gold_offline_asks_for_a_connection_and_a_failed_award_says_so()
+	public void award_gold_offline_asks_for_a_connection_and_a_failed_award_can_be_sent_again()
 	{
 		Stuff.level_awarded_gold = 50;
-		run("new Text_EnemyAccuracy GUIText\nnew Text_GoldAwarded GUIText\nnew stats AudioSource GUI_AwardGold tapjoy_award_listener\nframe\nset Application.internetReachability NotReachable\nframe");
+		run(stats_scene + "set Application.internetReachability NotReachable\nframe");
 		Assert.StartsWith("No internet connection.", text("Text_EnemyAccuracy"));
 		Assert.Empty(GUI.drawn);
-		TapjoyAndroid.awardTapPoints(50);
 		run("set Application.internetReachability ReachableViaCarrierDataNetwork\nframe");
-		Assert.Equal(2, Stuff.gold_deposited);
-		Assert.Equal(("Error Occured", "Please try again."), (text("Text_EnemyAccuracy"), text("Text_GoldAwarded")));
+		click("Award Gold Coins");
+		run("set Application.internetReachability NotReachable\nframe\nset Application.internetReachability ReachableViaCarrierDataNetwork\nframe");
+		Assert.Equal(("Error Occured", "Please try again.", 50), (text("Text_EnemyAccuracy"), text("Text_GoldAwarded"), Stuff.level_awarded_gold));
+		click("Award Gold Coins");
+		Engine.frame();
+		Assert.Equal("Gold Coins Awarded!", text("Text_EnemyAccuracy"));
 	}
 
 	[Fact]
@@ -96,6 +99,18 @@ public class RuleTests : GameTest
 		PlayerPrefs.SetFloat("custom_select_x", 0.1f);
 		run("new load2 customize_load\nframe");
 		Assert.Equal(0.4f, Stuff.custom_zoom_x);
+	}
+
+	[Fact]
+	public void a_held_cube_follows_only_its_own_finger_and_blocks_save()
+	{
+		run(customize_scene + "frame");
+		click("RESET");
+		run("touch 553 60\nframe\ntouch 553 60 Began 1\nframe\ntouch 300 300 Moved 1\nframe");
+		Assert.Equal((new Vector3(1.53f, -1.8f, 0), "Cube_jump"), (GameObject.Find("Cube_jump").transform.position, Stuff.current_customize.name));
+		click("SAVE");
+		Assert.Empty(PlayerPrefs.prefs);
+		Assert.Equal("", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -147,7 +162,7 @@ public class RuleTests : GameTest
 		PlayerJumping player = get<PlayerJumping>("KillerBean");
 		for (int i = 0; i < 60 && !player.wall_right; i++)
 		{
-			if (jump_every_frame || i == 0) Input.touch(616, 67, TouchPhase.Began);
+			if (jump_every_frame || i == 0) Input.touch(616, 67, TouchPhase.Began, 1);
 			Engine.frame();
 		}
 		return player;

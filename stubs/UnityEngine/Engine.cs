@@ -24,12 +24,26 @@ namespace UnityEngine
 		internal static List<GameObject> pending_destroy = new List<GameObject>();
 		internal static string pending_level;
 		static List<Coroutine> coroutines = new List<Coroutine>();
+		static List<Action> answers = new List<Action>();
 		static int frame_count;
 
 		public static void write(string line) { output.WriteLine(line); }
 
-		// A prefab: an object outside the scene that serves as an original for Instantiate.
+		// An object outside the scene: a prefab, an original for Instantiate, or an object the host puts
+		// together before it places it in the scene.
 		public static GameObject prefab(string name) { return new GameObject(name, false); }
+
+		// Puts an object made outside the scene into it and wakes its components in order, as the engine
+		// wakes a loaded scene's object once all its components are on it.
+		public static void place(GameObject g)
+		{
+			g.in_scene = true;
+			scene.Add(g);
+			foreach (Component c in g.components.ToArray()) GameObject.wake(c);
+		}
+
+		// A plug-in's answer, handed back to the game at the start of the next frame.
+		public static void next_frame(Action answer) { answers.Add(answer); }
 
 		// Empties the scene and sets time, input, GUI and saved preferences back to a fresh start.
 		public static void reset()
@@ -37,6 +51,7 @@ namespace UnityEngine
 			foreach (GameObject g in scene.ToArray()) destroy_now(g);
 			scene.Clear();
 			coroutines.Clear();
+			answers.Clear();
 			pending_destroy.Clear();
 			pending_level = null;
 			Time.time = 0;
@@ -54,6 +69,9 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			frame_count++;
 			Input.begin_frame();
+			List<Action> due = answers;
+			answers = new List<Action>();
+			foreach (Action answer in due) answer();
 			List<MonoBehaviour> live = live_behaviours();
 			foreach (MonoBehaviour b in live) start(b);
 			Physics.step();
@@ -67,8 +85,10 @@ namespace UnityEngine
 				if (!c.owner) coroutines.Remove(c);
 				else if (frame_count >= c.resume_frame && Time.time >= c.resume_at) step(c);
 			GUI.begin_frame();
-			foreach (MonoBehaviour b in live_behaviours())
-				if (b && b.enabled) b.message("OnGUI");
+			do
+				foreach (MonoBehaviour b in live_behaviours())
+					if (b && b.enabled) b.message("OnGUI");
+			while (GUI.repaint());
 			Input.end_frame();
 			foreach (GameObject g in pending_destroy.ToArray()) destroy_now(g);
 			pending_destroy.Clear();
@@ -207,6 +227,7 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
+		public int fingerId;
 	}
 
 	public static class Input
@@ -228,7 +249,7 @@ namespace UnityEngine
 		public static void press(string key) { pending_down.Add(key_name(key)); }
 		public static void hold(string key) { held.Add(key_name(key)); }
 		public static void release(string key) { held.Remove(key_name(key)); }
-		public static void touch(float x, float y, TouchPhase phase) { pending_touches.Add(new Touch { position = new Vector2(x, y), phase = phase }); }
+		public static void touch(float x, float y, TouchPhase phase, int finger = 0) { pending_touches.Add(new Touch { position = new Vector2(x, y), phase = phase, fingerId = finger }); }
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key_name(key.ToString())); }
 		public static bool GetKeyDown(string name) { return down.Contains(name); }
@@ -249,13 +270,13 @@ namespace UnityEngine
 			pending_touches.Clear();
 		}
 
-		// A touch that began stays Stationary on the frames after, until a touch at its place ends it.
+		// A finger's touch stays Stationary on the frames after, until a new touch of that finger replaces it.
 		internal static void begin_frame()
 		{
 			List<Touch> now = new List<Touch>(pending_touches);
 			foreach (Touch t in touches)
-				if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled && !pending_touches.Exists(p => p.position == t.position))
-					now.Add(new Touch { position = t.position, phase = TouchPhase.Stationary });
+				if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled && !pending_touches.Exists(p => p.fingerId == t.fingerId))
+					now.Add(new Touch { position = t.position, phase = TouchPhase.Stationary, fingerId = t.fingerId });
 			touches = now.ToArray();
 			pending_touches.Clear();
 			down = pending_down;

@@ -34,6 +34,7 @@ namespace UnityEngine
 		public static List<GUIElement> drawn = new List<GUIElement>();
 		static List<Vector2> groups = new List<Vector2>();
 		static Vector2? pending_click, click;
+		static bool click_taken;
 
 		// Setting null gives back the default skin, as the engine does.
 		public static GUISkin skin
@@ -57,11 +58,21 @@ namespace UnityEngine
 			Rect screen = record("Button", r, text);
 			if (click == null || !screen.Contains((Vector2)click)) return false;
 			click = null;
+			click_taken = true;
 			return true;
 		}
 
 		// A mouse click at screen pixel (x, y) from the top-left, during the next frame's GUI.
 		public static void mouse_click(float x, float y) { pending_click = new Vector2(x, y); }
+
+		// After a pass in which a button took the click, the engine calls OnGUI once more to repaint.
+		internal static bool repaint()
+		{
+			bool again = click_taken;
+			click_taken = false;
+			if (again) begin_frame();
+			return again;
+		}
 
 		static Vector2 offset() { return groups.Count == 0 ? new Vector2(0, 0) : groups[groups.Count - 1]; }
 

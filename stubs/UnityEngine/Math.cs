@@ -171,6 +171,7 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 
 		public Vector3 extents { get { return size / 2; } }
+		public bool Contains(Vector3 p) { return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z; }
 		internal Vector3 min { get { return center - extents; } }
 		internal Vector3 max { get { return center + extents; } }
 	}

@@ -69,12 +69,14 @@ namespace UnityEngine
 		{
 			c.gameObject = this;
 			components.Add(c);
-			if (in_scene)
-			{
-				c.message("Awake");
-				if (c is Behaviour b && b.enabled) c.message("OnEnable");
-			}
+			if (in_scene) wake(c);
 			return c;
+		}
+
+		internal static void wake(Component c)
+		{
+			c.message("Awake");
+			if (c is Behaviour b && b.enabled) c.message("OnEnable");
 		}
 
 		public Component GetComponent(Type type)
@@ -193,7 +195,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return world_rotation; }
-			set { world_rotation = value; euler = value.eulerAngles; }
+			set { turn(value); euler = value.eulerAngles; }
 		}
 
 		// Each angle is kept in [0, 360), so -90 reads back as 270.
@@ -203,7 +205,19 @@ namespace UnityEngine
 			set
 			{
 				euler = new Vector3(Mathf.Repeat(value.x, 360), Mathf.Repeat(value.y, 360), Mathf.Repeat(value.z, 360));
-				world_rotation = Quaternion.Euler(euler.x, euler.y, euler.z);
+				turn(Quaternion.Euler(euler.x, euler.y, euler.z));
+			}
+		}
+
+		// The children are fixed to their parent: they turn about its position with it.
+		void turn(Quaternion value)
+		{
+			Quaternion delta = value * Quaternion.Inverse(world_rotation);
+			world_rotation = value;
+			foreach (Transform child in children)
+			{
+				child.position = world_position + delta * (child.position - world_position);
+				child.rotation = delta * child.rotation;
 			}
 		}
 
@@ -233,6 +247,40 @@ namespace UnityEngine
 		public Vector3 InverseTransformPoint(Vector3 point)
 		{
 			return Quaternion.Inverse(world_rotation) * (point - world_position);
+		}
+	}
+
+	// An orthographic camera: it shows orthographicSize world units above and below its position, and as
+	// many more sideways as the screen's aspect gives.
+	public class Camera : Behaviour
+	{
+		public float orthographicSize = 5;
+
+		// The first enabled camera on an object tagged "MainCamera".
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject g in Engine.scene)
+					if (g && g.tag == "MainCamera" && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
+				return null;
+			}
+		}
+
+		float half_width { get { return orthographicSize * Screen.width / Screen.height; } }
+
+		// A screen pixel, with z the distance in front of the camera, to a world point.
+		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			Vector3 local = new Vector3((position.x / Screen.width * 2 - 1) * half_width, (position.y / Screen.height * 2 - 1) * orthographicSize, position.z);
+			return transform.position + transform.rotation * local;
+		}
+
+		// A world point to screen fractions from the bottom-left, with z its distance in front of the camera.
+		public Vector3 WorldToViewportPoint(Vector3 position)
+		{
+			Vector3 local = transform.InverseTransformPoint(position);
+			return new Vector3(local.x / half_width / 2 + 0.5f, local.y / orthographicSize / 2 + 0.5f, local.z);
 		}
 	}
 }
