@@ -39,6 +39,7 @@ public class GUI_AwardGold : MonoBehaviour
                 (GameObject.Find("Text_GoldAwarded")).guiText.text = string.Empty;
                 this.coin_memory = Stuff.level_awarded_gold;
                 Stuff.level_awarded_gold = 0;
+                Stuff.gold_deposited = 0;
                 TapjoyAndroid.awardTapPoints(this.coin_memory);
                 this.button_pushed = true;
             }

@@ -35,9 +35,9 @@ public class PauseMenuScript : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.skin.font = thefont;
         GUI.depth = 0;
         GUI.skin = this.newSkin;
+        GUI.skin.font = thefont;
         thePauseMenu();
     }
 

@@ -379,7 +379,6 @@ public class PlayerJumping : MonoBehaviour
 				{
 					jumped += 2;
 				}
-				playerMovement.current_mode = playerStates.Jumping;
 				if (jumped == 1)
 				{
 					playerMovement.play_animation(animation_jump);
@@ -400,6 +399,7 @@ public class PlayerJumping : MonoBehaviour
 					rigidbody.velocity = velocity6;
 					playerMovement.current_speed = 0f;
 				}
+				playerMovement.current_mode = playerStates.Jumping;
 			}
 			if (playerMovement.current_mode == playerStates.Gliding)
 			{
@@ -416,8 +416,8 @@ public class PlayerJumping : MonoBehaviour
 			{
 				if (playerMovement.current_mode == playerStates.Falling)
 				{
-					// The vertical speed recorded at the start of the fall is reapplied as an
-					// upper bound below, so nothing in this step can make the player rise while
+					// The vertical speed at the start of this step is reapplied as an upper
+					// bound below, so nothing in this step can make the player rise while
 					// falling.
 					min_falling_speed = rigidbody.velocity.y;
 				}

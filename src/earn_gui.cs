@@ -28,9 +28,11 @@ public class earn_gui : MonoBehaviour {
 	/// </summary>
 	public virtual void  AwardGold (){if (Stuff.network_on != "NotReachable") {GameObject.Find("Text_status").guiText.text = "Please wait\nContacting server...";TapjoyAndroid.awardTapPoints(800);Stuff.level_B[0] = 1;} else GameObject.Find("Text_status").guiText.text = "Error:\nNo Internet";}	
 	/// <summary>
-	/// Runs every frame; ShowAd clears gold_deposited at once so only one coroutine starts.
+	/// Runs every frame; ShowAd clears gold_deposited at once so only one coroutine starts. A failed
+	/// award gives the buttons and keys back.
 	/// </summary>
-	public virtual void  Update (){if (Stuff.gold_deposited == 1 && Stuff.level_B[0] == 1) StartCoroutine(ShowAd());}
+	public virtual void  Update (){if (Stuff.gold_deposited == 1 && Stuff.level_B[0] == 1) StartCoroutine(ShowAd());
+		else if (Stuff.gold_deposited == 2 && Stuff.level_B[0] == 1) {Stuff.gold_deposited = 0; Stuff.level_B[0] = 0; can_push = true; GameObject.Find("Text_status").guiText.text = "Error Occured";}}
 	public virtual IEnumerator  ShowAd (){
 		RevMob.SDK.ShowPopup("YOUR_REVMOB_APP_ID");
 		// Cleared before the save so the next frame does not start a second ad.
@@ -40,7 +42,7 @@ public class earn_gui : MonoBehaviour {
 		// Saves while level_B[0] is still 1; the 800 set below is only kept in memory.
 		EasySave.save(Stuff.level_B, "tyr5gvbweq");
 		yield return new WaitForSeconds (3); //wait 3s
-		// Any non-zero value blocks hardware_buttons_earn from leaving the screen.
+		// Not 1, so hardware_buttons_earn can leave the screen; not 0, so the level stats offer no second award.
 		Stuff.level_B[0] = 800;
 		GameObject.Find("Text_status").guiText.text = "";
 	}

@@ -79,7 +79,7 @@ public class tankboss_AI : MonoBehaviour
             if (this.direction == 1)
                 if (this.transform.position.x > this.next_position_x - 1)
             {
-                this.current_speed = this.current_speed / 1.01f;
+                this.current_speed = Mathf.Max(this.current_speed / 1.01f, this.speed / 2);
                 this.transform.Translate(Time.deltaTime * this.current_speed * this.direction, 0, 0);
             }
             if (this.direction == -1)
@@ -88,7 +88,7 @@ public class tankboss_AI : MonoBehaviour
             if (this.direction == -1)
                 if (this.transform.position.x < this.next_position_x + 1)
             {
-                this.current_speed = this.current_speed / 1.01f;
+                this.current_speed = Mathf.Max(this.current_speed / 1.01f, this.speed / 2);
                 this.transform.Translate(Time.deltaTime * this.current_speed * this.direction, 0, 0);
             }
 

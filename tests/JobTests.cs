@@ -134,7 +134,7 @@ public class JobTests : GameTest
 	{
 		RevMob.SDK.popups = 0;
 		Stuff.network_on = "ReachableViaLocalAreaNetwork";
-		run("new Text_status GUIText\nnew earn earn_gui tapjoy_award_listener hardware_buttons_earn\nframe");
+		run("new Text_status GUIText\nnew earn earn_gui tapjoy_award_listener hardware_buttons_earn\nset earn.hardware_buttons_earn.back_level LoadLevel\nframe");
 		click("Play New Game");
 		Assert.Equal("Please wait\nContacting server...", text("Text_status"));
 		Engine.frame();
@@ -143,6 +143,7 @@ public class JobTests : GameTest
 		frames(152);
 		Assert.Equal(800, Stuff.level_B[0]);
 		Assert.Equal("", text("Text_status"));
+		Assert.Contains("LoadLevel LoadLevel", run("key Escape\nframe"));
 	}
 
 	[Fact]
@@ -268,6 +269,9 @@ frame 30");
 		Assert.Equal(16, Stuff.level_kills);
 		run("new KillerBean Rigidbody CapsuleCollider\nset KillerBean.tag Player\nset KillerBean.Rigidbody.useGravity false\nset KillerBean.Transform.position 8,0,0\nset KillerBean.Rigidbody.velocity 5,0,0\nframe 10");
 		Assert.True(Stuff.level_goal);
+		// At its default speed a tank still reaches a target less than one unit away.
+		run("new near\nset near.Transform.position 0.5,0,0\nnew tank tankboss_AI\nset tank.tankboss_AI.borderL near\nset tank.tankboss_AI.borderR near\nframe 600");
+		Assert.Equal(0.5f, GameObject.Find("tank").transform.position.x, 2);
 	}
 
 	[Fact]

@@ -63,7 +63,7 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void earn_screen_offline_awards_nothing()
+	public void earn_screen_awards_nothing_offline_and_gives_the_buttons_back_when_the_award_fails()
 	{
 		Stuff.network_on = "NotReachable";
 		run("new Text_status GUIText\nnew earn earn_gui tapjoy_award_listener\nframe");
@@ -71,6 +71,12 @@ public class RuleTests : GameTest
 		Assert.Equal("Error:\nNo Internet", text("Text_status"));
 		Assert.Equal(0, Stuff.level_B[0]);
 		Assert.DoesNotContain("Tapjoy", output.ToString());
+		Stuff.network_on = "ReachableViaLocalAreaNetwork";
+		run("load Earn\nnew Text_status GUIText\nnew earn earn_gui tapjoy_award_listener\nframe");
+		click("Play New Game");
+		run("set Application.internetReachability NotReachable\nframe");
+		Assert.Equal(("Error Occured", 0), (text("Text_status"), Stuff.level_B[0]));
+		Assert.Contains(GUI.drawn, e => e.text == "Play New Game");
 	}
 
 	[Fact]
@@ -84,8 +90,13 @@ public class RuleTests : GameTest
 		click("Award Gold Coins");
 		run("set Application.internetReachability NotReachable\nframe\nset Application.internetReachability ReachableViaCarrierDataNetwork\nframe");
 		Assert.Equal(("Error Occured", "Please try again.", 50), (text("Text_EnemyAccuracy"), text("Text_GoldAwarded"), Stuff.level_awarded_gold));
+		// The server is slow: while the retry waits for its answer, the old failure brings back no button.
+		run("set stats.tapjoy_award_listener.enabled false");
 		click("Award Gold Coins");
 		Engine.frame();
+		Assert.Equal("Sending to server...", text("Text_EnemyAccuracy"));
+		Assert.Empty(GUI.drawn);
+		run("send stats award_succeeded 50\nframe");
 		Assert.Equal("Gold Coins Awarded!", text("Text_EnemyAccuracy"));
 	}
 
