@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [System.Serializable]
@@ -16,17 +15,17 @@ public class GUI_AwardGold : MonoBehaviour
     {
         TapjoyAndroid.init("YOUR_TAPJOY_APP_ID", "YOUR_TAPJOY_SECRET_KEY", true);
         Stuff.gold_deposited = 0;
-        Stuff.network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+        Stuff.network_on = Application.internetReachability.ToString();
     }
 
     public virtual void OnGUI()
     {
         GUI.skin.font = thefont;
-        Stuff.network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+        Stuff.network_on = Application.internetReachability.ToString();
         if (Stuff.network_on != "NotReachable" && !text_posted)
         {
             (GameObject.Find("Text_EnemyAccuracy")).guiText.text = "Enemy Kills x Accuracy =";
-            (GameObject.Find("Text_GoldAwarded")).guiText.text = RuntimeServices.op_Addition(Stuff.level_awarded_gold, " Gold Coins");
+            (GameObject.Find("Text_GoldAwarded")).guiText.text = Stuff.level_awarded_gold + " Gold Coins";
             text_posted = true;
         }
 
@@ -58,7 +57,7 @@ public class GUI_AwardGold : MonoBehaviour
 
     public virtual void OnApplicationFocus()
     {
-        Stuff.network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+        Stuff.network_on = Application.internetReachability.ToString();
     }
 
     public virtual void Update()

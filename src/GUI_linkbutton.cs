@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 [System.Serializable]
 public class GUI_linkbutton : MonoBehaviour
 {
@@ -19,9 +18,9 @@ public class GUI_linkbutton : MonoBehaviour
         }
 
         if (Screen.width < 600)
-            this.button_width = Extensions.get_length(Stuff.star_text) * 11;
+            this.button_width = Stuff.star_text.Length * 11;
         else
-            this.button_width = Extensions.get_length(Stuff.star_text) * 16;
+            this.button_width = Stuff.star_text.Length * 16;
     }
 
     public virtual void OnGUI()

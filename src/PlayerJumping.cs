@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Jump, wall-jump, wall-slide and enemy-bounce logic for the player. It reads and writes
@@ -316,7 +314,7 @@ public class PlayerJumping : MonoBehaviour
 			// or missing.
 			if (Physics.Raycast(transform.position, vector, out hit, mycollider.bounds.extents.x + 1f, ignore_layer))
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Vector3.Distance(transform.position, hit.point), "/"), mycollider.bounds.extents.x + 0.1f));
+				Debug.Log(Vector3.Distance(transform.position, hit.point) + "/" + (mycollider.bounds.extents.x + 0.1f));
 				if (Vector3.Distance(transform.position, hit.point) > mycollider.bounds.extents.x + 0.1f)
 				{
 					Debug.Log("jo");

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [System.Serializable]
@@ -8,7 +7,7 @@ public class besttime_text : MonoBehaviour
 
     public virtual void Start()
     {
-        (this.guiText).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Best Time:  ", Stuff.best_times[this.level]), "s");
+        (this.guiText).text = "Best Time:  " + Stuff.best_times[this.level] + "s";
     }
 
     public virtual void Main()

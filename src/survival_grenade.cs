@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [System.Serializable]
@@ -25,7 +24,7 @@ public class survival_grenade : MonoBehaviour
     public virtual void Start()
     {
         this.audio.clip = this.gunshot;
-        if (!RuntimeServices.EqualityOperator(target, "KillerBean"))
+        if (!object.Equals(target, "KillerBean"))
         {
             GameObject go_target = (GameObject)GameObject.Find("KillerBean");
             target = go_target.transform;

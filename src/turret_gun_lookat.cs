@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [System.Serializable]
@@ -20,7 +19,7 @@ public class turret_gun_lookat : MonoBehaviour
 
     public virtual void Start()
     {
-        if (!RuntimeServices.EqualityOperator(target, "KillerBean"))
+        if (!object.Equals(target, "KillerBean"))
         {
             GameObject go_target = (GameObject)GameObject.Find("KillerBean");
             target = go_target.transform;
