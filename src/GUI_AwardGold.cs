@@ -77,8 +77,4 @@ public class GUI_AwardGold : MonoBehaviour
             this.button_pushed = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

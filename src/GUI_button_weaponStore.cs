@@ -14,8 +14,4 @@ public class GUI_button_weaponStore : MonoBehaviour
             TapjoyAndroid.showVirtualGoods();
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

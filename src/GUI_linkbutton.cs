@@ -36,8 +36,4 @@ public class GUI_linkbutton : MonoBehaviour
                 Application.OpenURL(Stuff.star_link);
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -40,8 +40,4 @@ public class PauseMenuScript : MonoBehaviour
         GUI.skin.font = thefont;
         thePauseMenu();
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -13,8 +13,4 @@ public class RevMob_levelstat : MonoBehaviour
         else if (!Stuff.popup)
             Stuff.popup = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }

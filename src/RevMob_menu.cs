@@ -11,8 +11,4 @@ public class RevMob_menu : MonoBehaviour
             Stuff.first_start = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -8,8 +8,4 @@ public class RevMob_popup : MonoBehaviour
         if(Stuff.weapon_id[9] != "armed")
             RevMob.SDK.ShowPopup("YOUR_REVMOB_APP_ID"); 
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -31,8 +31,4 @@ public class UpdateScript : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -37,8 +37,4 @@ public class VersionCheck_script : MonoBehaviour
         (GameObject.Find("GUIText_loading")).guiText.text = "Loading";
         ((loadMenuLevel)GameObject.Find("LoadMenu").GetComponent(typeof(loadMenuLevel))).ready = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }

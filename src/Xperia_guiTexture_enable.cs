@@ -10,10 +10,6 @@ public class Xperia_guiTexture_enable : MonoBehaviour
         else if (!Stuff.XperiaKeyPad)
             this.guiTexture.enabled = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }
 
 [System.Serializable]
@@ -26,9 +22,5 @@ public class Xperia_keyboardchecktest : MonoBehaviour
         else if (!Stuff.XperiaKeyPad)
             (this.guiText).text = "Get rid of Ammo!";
 
-    }
-
-    public virtual void Main()
-    {
     }
 }

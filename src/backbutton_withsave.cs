@@ -28,8 +28,4 @@ public class backbutton_withsave : MonoBehaviour
             Application.Quit();
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

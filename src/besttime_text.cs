@@ -9,8 +9,4 @@ public class besttime_text : MonoBehaviour
     {
         (this.guiText).text = "Best Time:  " + Stuff.best_times[this.level] + "s";
     }
-
-    public virtual void Main()
-    {
-    }
 }

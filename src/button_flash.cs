@@ -23,8 +23,4 @@ public class button_flash : MonoBehaviour
 
         this.flashcolor = Mathf.Lerp(0.4f, 0.8f, Mathf.Sin(Time.time * 3));
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -9,8 +9,4 @@ public class button_font_setup : MonoBehaviour
     {
         GUI.skin.font = thefont;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -16,10 +16,6 @@ public class checkpoint_arrow_activate : MonoBehaviour
             Instantiate(this.popup, this.transform.position - new Vector3(0, 1, 0), Quaternion.identity);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
 
 [System.Serializable]
@@ -38,9 +34,5 @@ public class checkpoint_playanim : MonoBehaviour
         {
             GetComponent<Animation>().Play();
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

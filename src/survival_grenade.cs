@@ -63,8 +63,4 @@ public class survival_grenade : MonoBehaviour
         else
             time_wait_count = Mathf.Max(0, time_wait_count - Time.deltaTime);
     }
-
-    public virtual void Main()
-    {
-    }
 }

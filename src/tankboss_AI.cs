@@ -107,8 +107,4 @@ public class tankboss_AI : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

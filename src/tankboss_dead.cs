@@ -46,8 +46,4 @@ public class tankboss_dead : MonoBehaviour
             UnityEngine.Object.Destroy(this.gameObject);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

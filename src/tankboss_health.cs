@@ -42,8 +42,4 @@ public class tankboss_health : MonoBehaviour
             Stuff.level_kills += 4;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

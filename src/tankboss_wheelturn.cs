@@ -23,8 +23,4 @@ public class tankboss_wheelturn : MonoBehaviour
         this.distance_moved = (this.current_position - this.start_position) * -45;
         this.transform.eulerAngles = new Vector3(this.distance_moved, -90, 0);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -61,8 +61,4 @@ public class turret_gun : MonoBehaviour
         else
             time_wait_count = Mathf.Max(0, time_wait_count - Time.deltaTime);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -31,8 +31,4 @@ public class turret_gun_lookat : MonoBehaviour
         Quaternion lookRotation = Quaternion.LookRotation(target.position - this.transform.position, Vector3.up);
         this.transform.rotation = Quaternion.Slerp(this.transform.rotation, lookRotation, Time.deltaTime * 3);
     }
-
-    public virtual void Main()
-    {
-    }
 }

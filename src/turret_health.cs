@@ -34,8 +34,4 @@ public class turret_health : MonoBehaviour
             Stuff.level_kills += 4;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

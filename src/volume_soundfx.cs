@@ -7,8 +7,4 @@ public class volume_soundfx : MonoBehaviour
     {
         this.audio.volume = Stuff.volume_fx / 100;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -32,8 +32,4 @@ public class zoom_button_script : MonoBehaviour
             this.guiTexture.color = Color.gray;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
