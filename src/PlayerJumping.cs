@@ -153,18 +153,16 @@ public class PlayerJumping : MonoBehaviour
 
 	public virtual void Start()
 	{
-		object obj = GetComponent(typeof(PlayerMovement));
-		playerMovement = ((!(obj is PlayerMovement)) ? null : ((PlayerMovement)obj));
-		if ((bool)GetComponent(typeof(Animation2D)))
+		playerMovement = GetComponent(typeof(PlayerMovement)) as PlayerMovement;
+		if (GetComponent(typeof(Animation2D)))
 		{
-			animation_component = (Animation2D)GetComponent(typeof(Animation2D));
+			animation_component = GetComponent(typeof(Animation2D));
 		}
-		if ((bool)GetComponent(typeof(Animation3D)))
+		if (GetComponent(typeof(Animation3D)))
 		{
-			animation_component = (Animation3D)GetComponent(typeof(Animation3D));
+			animation_component = GetComponent(typeof(Animation3D));
 		}
-		object obj2 = GetComponent(typeof(CapsuleCollider));
-		mycollider = ((!(obj2 is CapsuleCollider)) ? null : ((CapsuleCollider)obj2));
+		mycollider = GetComponent(typeof(CapsuleCollider)) as CapsuleCollider;
 	}
 
 	/// <summary>
@@ -174,9 +172,8 @@ public class PlayerJumping : MonoBehaviour
 	public virtual void jump_now(int direction)
 	{
 		force_to_jump = true;
-		int num = 90 * direction;
 		Vector3 eulerAngles = playerMovement.player_graphic_pointer.eulerAngles;
-		eulerAngles.y = ((float)num);
+		eulerAngles.y = 90 * direction;
 		playerMovement.player_graphic_pointer.eulerAngles = eulerAngles;
 		jumped = 0;
 	}
@@ -196,7 +193,7 @@ public class PlayerJumping : MonoBehaviour
 		// The ground ray counts as touching when it is within half the collider height plus 0.1.
 		// For example, a height of 2 gives 1.1.
 		to_bottom = mycollider.bounds.size.y / 2f + 0.1f;
-		bool flag = false;
+		bool gliding = false;
 		// The wall-jump windows and steering blocks are countdowns in seconds and stop at zero.
 		walljump_left = Mathf.Max(0f, walljump_left - Time.deltaTime);
 		walljump_right = Mathf.Max(0f, walljump_right - Time.deltaTime);
@@ -215,12 +212,10 @@ public class PlayerJumping : MonoBehaviour
 				// Moves the player 0.1 away from the wall before launching, so the next physics
 				// step does not report the same contact again.
 				Vector3 position = transform.position;
-				float x = transform.position.x - 0.1f;
-				position.x = x;
+				position.x = transform.position.x - 0.1f;
 				transform.position = position;
-				float num = walljump_up_power;
 				Vector3 velocity = rigidbody.velocity;
-				velocity.y = num;
+				velocity.y = walljump_up_power;
 				rigidbody.velocity = velocity;
 				playerMovement.current_speed = walljump_speed;
 				// The jump always points away from the wall, and the graphic is turned to match
@@ -228,9 +223,8 @@ public class PlayerJumping : MonoBehaviour
 				PlayerMovement.movement_direction = -1;
 				walljump_right = 0f;
 				walljump_left = 0f;
-				int num3 = 90 * PlayerMovement.movement_direction;
 				Vector3 eulerAngles = playerMovement.player_graphic_pointer.eulerAngles;
-				eulerAngles.y = ((float)num3);
+				eulerAngles.y = 90 * PlayerMovement.movement_direction;
 				playerMovement.player_graphic_pointer.eulerAngles = eulerAngles;
 				if (walljump_reset_multijump)
 				{
@@ -260,20 +254,17 @@ public class PlayerJumping : MonoBehaviour
 					audio.Play();
 				}
 				Vector3 position2 = transform.position;
-				float x2 = transform.position.x + 0.1f;
-				position2.x = x2;
+				position2.x = transform.position.x + 0.1f;
 				transform.position = position2;
-				float num4 = walljump_up_power;
 				Vector3 velocity2 = rigidbody.velocity;
-				velocity2.y = num4;
+				velocity2.y = walljump_up_power;
 				rigidbody.velocity = velocity2;
 				playerMovement.current_speed = walljump_speed;
 				PlayerMovement.movement_direction = 1;
 				walljump_left = 0f;
 				walljump_right = 0f;
-				int num6 = 90 * PlayerMovement.movement_direction;
 				Vector3 eulerAngles2 = playerMovement.player_graphic_pointer.eulerAngles;
-				eulerAngles2.y = ((float)num6);
+				eulerAngles2.y = 90 * PlayerMovement.movement_direction;
 				playerMovement.player_graphic_pointer.eulerAngles = eulerAngles2;
 				if (walljump_reset_multijump)
 				{
@@ -295,9 +286,8 @@ public class PlayerJumping : MonoBehaviour
 			// them to 1 each frame, so a jump works at any point in the slide.
 			Vector3 vector = default(Vector3);
 			RaycastHit hit = default(RaycastHit);
-			int num7 = 0;
 			Vector3 velocity3 = rigidbody.velocity;
-			velocity3.x = num7;
+			velocity3.x = 0;
 			rigidbody.velocity = velocity3;
 			if (PlayerMovement.movement_direction == 1)
 			{
@@ -325,9 +315,8 @@ public class PlayerJumping : MonoBehaviour
 				}
 				else
 				{
-					float num9 = wall_slide_speed * -1f;
 					Vector3 velocity4 = rigidbody.velocity;
-					velocity4.y = num9;
+					velocity4.y = -wall_slide_speed;
 					rigidbody.velocity = velocity4;
 					playerMovement.current_speed = 0f;
 				}
@@ -385,15 +374,13 @@ public class PlayerJumping : MonoBehaviour
 				{
 					playerMovement.play_animation(animation_multijump);
 				}
-				float num10 = jump_strength;
 				Vector3 velocity5 = rigidbody.velocity;
-				velocity5.y = num10;
+				velocity5.y = jump_strength;
 				rigidbody.velocity = velocity5;
 				if (playerMovement.current_mode == playerStates.Stopping)
 				{
-					int num12 = 0;
 					Vector3 velocity6 = rigidbody.velocity;
-					velocity6.x = num12;
+					velocity6.x = 0;
 					rigidbody.velocity = velocity6;
 					playerMovement.current_speed = 0f;
 				}
@@ -401,7 +388,7 @@ public class PlayerJumping : MonoBehaviour
 			}
 			if (playerMovement.current_mode == playerStates.Gliding)
 			{
-				flag = true;
+				gliding = true;
 			}
 			// The jump becomes a fall as soon as vertical velocity turns negative. That fall state
 			// is what enemy bounces and landing checks look for.
@@ -467,23 +454,20 @@ public class PlayerJumping : MonoBehaviour
 				// Speed is kept between 0 and max_jump_speed, and the sign comes only from
 				// movement_direction.
 				playerMovement.current_speed = Mathf.Clamp(playerMovement.current_speed, 0f, max_jump_speed);
-				float num14 = playerMovement.current_speed * (float)PlayerMovement.movement_direction;
 				Vector3 velocity7 = rigidbody.velocity;
-				velocity7.x = num14;
+				velocity7.x = playerMovement.current_speed * PlayerMovement.movement_direction;
 				rigidbody.velocity = velocity7;
-				if (!flag && playerMovement.current_mode == playerStates.Falling)
+				if (!gliding && playerMovement.current_mode == playerStates.Falling)
 				{
-					float num16 = Mathf.Min(min_falling_speed, rigidbody.velocity.y);
 					Vector3 velocity8 = rigidbody.velocity;
-					velocity8.y = num16;
+					velocity8.y = Mathf.Min(min_falling_speed, rigidbody.velocity.y);
 					rigidbody.velocity = velocity8;
 				}
 				if (rotate_in_air && playerMovement.return_real_axis().x != 0f)
 				{
 					// The graphic turns to +90 or -90 degrees, following the sign of the stick.
-					float num18 = 90f * Mathf.Sign(playerMovement.return_real_axis().x);
 					Vector3 eulerAngles3 = playerMovement.player_graphic_pointer.eulerAngles;
-					eulerAngles3.y = num18;
+					eulerAngles3.y = 90f * Mathf.Sign(playerMovement.return_real_axis().x);
 					playerMovement.player_graphic_pointer.eulerAngles = eulerAngles3;
 				}
 			}
@@ -494,8 +478,7 @@ public class PlayerJumping : MonoBehaviour
 		if (Physics.Raycast(transform.position, Vector3.up * -1f, out raycast_down, 10f, ignore_layer))
 		{
 			Debug.DrawLine(transform.position, raycast_down.point, Color.yellow);
-			float num19 = Vector3.Distance(raycast_down.point, transform.position);
-			if (num19 > to_bottom || raycast_down.point == Vector3.zero)
+			if (Vector3.Distance(raycast_down.point, transform.position) > to_bottom || raycast_down.point == Vector3.zero)
 			{
 				if (playerMovement.current_mode != playerStates.Jumping && playerMovement.current_mode != playerStates.Falling && playerMovement.current_mode != playerStates.Gliding && playerMovement.current_mode != playerStates.WallSlide)
 				{
@@ -560,9 +543,8 @@ public class PlayerJumping : MonoBehaviour
 				audio.Play();
 			}
 			collisionInfo.gameObject.SendMessage("apply_damage", jumpattack_damage);
-			int num = 7;
 			Vector3 velocity = rigidbody.velocity;
-			velocity.y = num;
+			velocity.y = 7;
 			rigidbody.velocity = velocity;
 			playerMovement.play_animation(playerMovement.animation_idle);
 			playerMovement.current_mode = playerStates.Idle;
@@ -577,14 +559,14 @@ public class PlayerJumping : MonoBehaviour
 			int length = contacts.Length;
 			while (num3 < length)
 			{
-				if ((bool)GetComponent(typeof(CapsuleCollider)))
+				if (GetComponent(typeof(CapsuleCollider)))
 				{
 					// A contact more than 0.2 to the left of the player's local centre counts as a
 					// left wall. A wall jump is armed only when faster than min_speed_for_walljump
 					// and facing 270 degrees, which means facing toward the wall.
 					if (!(transform.InverseTransformPoint(contacts[num3].point).x >= -0.2f))
 					{
-						if (!(playerMovement.current_speed <= min_speed_for_walljump) && (double)playerMovement.player_graphic_pointer.eulerAngles.y == 270.0)
+						if (!(playerMovement.current_speed <= min_speed_for_walljump) && playerMovement.player_graphic_pointer.eulerAngles.y == 270f)
 						{
 							walljump_left = time_for_walljump;
 						}
@@ -594,29 +576,25 @@ public class PlayerJumping : MonoBehaviour
 						block_left = 0.2f;
 						wall_left = true;
 						Vector3 position = transform.position;
-						float x = transform.position.x + 0.005f;
-						position.x = x;
+						position.x = transform.position.x + 0.005f;
 						transform.position = position;
-						float y = playerMovement.last_velocity.y;
 						Vector3 velocity3 = rigidbody.velocity;
-						velocity3.y = y;
+						velocity3.y = playerMovement.last_velocity.y;
 						rigidbody.velocity = velocity3;
 					}
 					if (!(transform.InverseTransformPoint(contacts[num3].point).x <= 0.2f))
 					{
-						if (!(playerMovement.current_speed <= min_speed_for_walljump) && (double)playerMovement.player_graphic_pointer.eulerAngles.y == 90.0)
+						if (!(playerMovement.current_speed <= min_speed_for_walljump) && playerMovement.player_graphic_pointer.eulerAngles.y == 90f)
 						{
 							walljump_right = time_for_walljump;
 						}
 						block_right = 0.2f;
 						wall_right = true;
 						Vector3 position2 = transform.position;
-						float x2 = transform.position.x - 0.005f;
-						position2.x = x2;
+						position2.x = transform.position.x - 0.005f;
 						transform.position = position2;
-						float y2 = playerMovement.last_velocity.y;
 						Vector3 velocity2 = rigidbody.velocity;
-						velocity2.y = y2;
+						velocity2.y = playerMovement.last_velocity.y;
 						rigidbody.velocity = velocity2;
 					}
 				}
@@ -639,22 +617,20 @@ public class PlayerJumping : MonoBehaviour
 		int length = contacts.Length;
 		while (num < length)
 		{
-			if ((bool)GetComponent(typeof(CapsuleCollider)))
+			if (GetComponent(typeof(CapsuleCollider)))
 			{
 				if (!(transform.InverseTransformPoint(contacts[num].point).x >= -0.2f))
 				{
 					wall_left = true;
-					float x = transform.position.x + 0.005f;
 					Vector3 position = transform.position;
-					position.x = x;
+					position.x = transform.position.x + 0.005f;
 					transform.position = position;
 				}
 				if (!(transform.InverseTransformPoint(contacts[num].point).x <= 0.2f))
 				{
 					wall_right = true;
-					float x2 = transform.position.x - 0.005f;
 					Vector3 position2 = transform.position;
-					position2.x = x2;
+					position2.x = transform.position.x - 0.005f;
 					transform.position = position2;
 				}
 			}
