@@ -31,7 +31,7 @@ public class GUI_linkbutton : MonoBehaviour
             GUI.skin.font = thefont;
         
         if (this.button_width != 0)
-            if (GUI.Button(new Rect(Screen.width / 3.3f, 5, (float)this.button_width, 50), Stuff.star_text))
+            if (GUI.Button(new Rect(Screen.width / 3.3f, 5, this.button_width, 50), Stuff.star_text))
             {
                 Application.OpenURL(Stuff.star_link);
             }

@@ -18,9 +18,9 @@ public class Xperia_keyboardchecktest : MonoBehaviour
     public virtual void Update()
     {
         if (Stuff.XperiaKeyPad)
-            (this.guiText).text = "Keyboard Active";
+            this.guiText.text = "Keyboard Active";
         else if (!Stuff.XperiaKeyPad)
-            (this.guiText).text = "Get rid of Ammo!";
+            this.guiText.text = "Get rid of Ammo!";
 
     }
 }

@@ -7,6 +7,6 @@ public class besttime_text : MonoBehaviour
 
     public virtual void Start()
     {
-        (this.guiText).text = "Best Time:  " + Stuff.best_times[this.level] + "s";
+        this.guiText.text = "Best Time:  " + Stuff.best_times[this.level] + "s";
     }
 }

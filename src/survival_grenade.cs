@@ -26,8 +26,7 @@ public class survival_grenade : MonoBehaviour
         this.audio.clip = this.gunshot;
         if (!object.Equals(target, "KillerBean"))
         {
-            GameObject go_target = (GameObject)GameObject.Find("KillerBean");
-            target = go_target.transform;
+            target = GameObject.Find("KillerBean").transform;
         }
 
         this.get_time = (Timer)GameObject.Find("Timer_object").GetComponent(typeof(Timer));
@@ -54,7 +53,7 @@ public class survival_grenade : MonoBehaviour
             }
 
             Transform shoot_from = this.transform.Find("shoot_from");
-            Transform muzzle = (Transform)UnityEngine.Object.Instantiate(muzzleflash, shoot_from.position + new Vector3(0, 0, -1), this.transform.rotation);
+            UnityEngine.Object.Instantiate(muzzleflash, shoot_from.position + new Vector3(0, 0, -1), this.transform.rotation);
             Transform bullet = (Transform)UnityEngine.Object.Instantiate(bulletPrefab, shoot_from.position, Quaternion.identity);
             bullet.GetComponent<survival_grenade_script>().hop = new_hop;
             bullet.rigidbody.AddForce(this.transform.forward * speed);

@@ -34,11 +34,11 @@ public class tankboss_dead : MonoBehaviour
     {
         this.recover_time_count = Mathf.Max(0, this.recover_time_count - Time.deltaTime);
         if (this.AI_health <= 0 || this.guns_destroyed >= 3)
-            if ((this.triggered == false))
+            if (this.triggered == false)
         {
             this.triggered = true;
             Instantiate(this.blowup_Prefab, this.transform.position, Quaternion.identity);
-            GameObject go_target = (GameObject)GameObject.Find("trigger_goal");
+            GameObject go_target = GameObject.Find("trigger_goal");
             TriggerGoal trigger_char = (TriggerGoal)go_target.GetComponent(typeof(TriggerGoal));
             trigger_char.can_trigger = true;
             Stuff.level_kills += 4;

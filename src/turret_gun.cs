@@ -26,8 +26,7 @@ public class turret_gun : MonoBehaviour
         this.audio.clip = this.gunshot;
         if (!object.Equals(target, "KillerBean"))
         {
-            GameObject go_target = (GameObject)GameObject.Find("KillerBean");
-            target = go_target.transform;
+            target = GameObject.Find("KillerBean").transform;
         }
     }
 
@@ -36,7 +35,6 @@ public class turret_gun : MonoBehaviour
         Quaternion lookRotation = Quaternion.LookRotation(target.position - this.transform.position, Vector3.up);
         this.transform.rotation = Quaternion.Slerp(this.transform.rotation, lookRotation, Time.deltaTime * 3);
         int chrono = (int)Time.time;
-        int cadence_time = chrono % cadence;
 
         TurretShoot(chrono);
     }
@@ -50,7 +48,7 @@ public class turret_gun : MonoBehaviour
             }
 
             Transform shoot_from = this.transform.Find("shoot_from");
-            Transform muzzle = (Transform)UnityEngine.Object.Instantiate(this.muzzleflash, shoot_from.position, this.transform.rotation);
+            UnityEngine.Object.Instantiate(this.muzzleflash, shoot_from.position, this.transform.rotation);
             Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, shoot_from.position, this.transform.rotation);
             bullet.rigidbody.AddForce(this.transform.forward * this.speed);
             Physics.IgnoreLayerCollision(9, 13, true);

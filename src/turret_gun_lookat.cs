@@ -21,8 +21,7 @@ public class turret_gun_lookat : MonoBehaviour
     {
         if (!object.Equals(target, "KillerBean"))
         {
-            GameObject go_target = (GameObject)GameObject.Find("KillerBean");
-            target = go_target.transform;
+            target = GameObject.Find("KillerBean").transform;
         }
     }
 

@@ -8,7 +8,7 @@ public class zoom_button_script : MonoBehaviour
 
     public virtual void Update()
     {
-        int taches = 0;
+        int touches = 0;
 
         foreach (Touch touch in Input.touches)
         {
@@ -16,12 +16,12 @@ public class zoom_button_script : MonoBehaviour
             {
                 if (guiTexture.HitTest(touch.position))
                 {
-                    taches++;
+                    touches++;
                 }
             }
         }
 
-        if (taches > 0 || Input.GetKey(KeyCode.UpArrow) || Input.GetKey("joystick button 2"))
+        if (touches > 0 || Input.GetKey(KeyCode.UpArrow) || Input.GetKey("joystick button 2"))
         {
             Stuff.zoom_out = true;
             this.guiTexture.color = Color.white;
