@@ -34,7 +34,7 @@ public class VersionCheck_script : MonoBehaviour
         if (www3.text != null)
             Stuff.star_text_www = www3.text;
 
-        (GameObject.Find("GUIText_loading")).guiText.text = "Loading";
+        GameObject.Find("GUIText_loading").guiText.text = "Loading";
         ((loadMenuLevel)GameObject.Find("LoadMenu").GetComponent(typeof(loadMenuLevel))).ready = true;
     }
 }

@@ -11,7 +11,7 @@ public class backbutton_withsave : MonoBehaviour
         {
 
             this.pushed = true;
-            (GameObject.Find("Text_gamesave")).guiText.text = "Saving...";
+            GameObject.Find("Text_gamesave").guiText.text = "Saving...";
             Stuff.weapon_id[0] = Stuff.deviceID;
             Stuff.bonus_items[0] = Stuff.deviceID;
 
@@ -22,7 +22,7 @@ public class backbutton_withsave : MonoBehaviour
             EasySave.save(Stuff.bonus_items, "gfdgjkl90fd", EasySave.Mode.EasySave);
             EasySave.saveInt(Stuff.total_kills, "vbc09dj41", EasySave.Mode.EasySave);
             EasySave.save(Stuff.best_times, "p45jklhe098u", EasySave.Mode.EasySave);
-            (GameObject.Find("Text_gamesave")).guiText.text = "Game Saved...";
+            GameObject.Find("Text_gamesave").guiText.text = "Game Saved...";
 
             IABAndroid.stopBillingService();
             Application.Quit();
