@@ -284,25 +284,25 @@ public class PlayerJumping : MonoBehaviour
 		{
 			// Sliding cancels horizontal velocity and keeps both wall-jump windows open by setting
 			// them to 1 each frame, so a jump works at any point in the slide.
-			Vector3 vector = default(Vector3);
-			RaycastHit hit = default(RaycastHit);
+			Vector3 wall_direction = Vector3.zero;
+			RaycastHit hit;
 			Vector3 velocity3 = rigidbody.velocity;
 			velocity3.x = 0;
 			rigidbody.velocity = velocity3;
 			if (PlayerMovement.movement_direction == 1)
 			{
-				vector = Vector3.right;
+				wall_direction = Vector3.right;
 				walljump_right = 1f;
 			}
 			if (PlayerMovement.movement_direction == -1)
 			{
-				vector = -Vector3.right;
+				wall_direction = -Vector3.right;
 				walljump_left = 1f;
 			}
 			// The probe reaches one unit past the collider's half-width. The slide continues only
 			// while the wall is within half-width + 0.1, and it ends if the wall is farther away
 			// or missing.
-			if (Physics.Raycast(transform.position, vector, out hit, mycollider.bounds.extents.x + 1f, ignore_layer))
+			if (Physics.Raycast(transform.position, wall_direction, out hit, mycollider.bounds.extents.x + 1f, ignore_layer))
 			{
 				Debug.Log(Vector3.Distance(transform.position, hit.point) + "/" + (mycollider.bounds.extents.x + 0.1f));
 				if (Vector3.Distance(transform.position, hit.point) > mycollider.bounds.extents.x + 0.1f)
